@@ -45,7 +45,7 @@ public class Scene
         animal = new GameObject("Animal").AddComponent<ClickScript>();
         animal.hpbar = new GameObject("HP").AddComponent<Image>();
         animal.SpriteStages = Enumerable.Range(0, 5).Select(i => new Sprite { name = "stage" + i }).ToArray();
-        labels = new[] { "Critical Damage = 0%", "Critical Chance = 0%", "Damage = 1" }.Select(text => Label(store, text)).ToArray();
+        labels = new[] { "Critical Damage = 100%", "Critical Chance = 0%", "Damage = 1" }.Select(text => Label(store, text)).ToArray();
         prices = labels.Select(label => Label(Label(label, null), "100")).ToArray();
         PlayerLoop.Frame(0);
     }

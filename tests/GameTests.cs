@@ -12,10 +12,11 @@ public class GameTests
     [Fact]
     public void Hitting()
     {
-        (ClickScript.dmg, ClickScript.critchance, ClickScript.critdmg) = (2, 0, 3);
+        (ClickScript.dmg, ClickScript.critchance) = (2, 0);
         scene.animal.Click();
         PlayerLoop.Frame(0.42f);
         ClickScript.critchance = 1;
+        ClickScript.critdmg += 2;
         scene.animal.Click();
         PlayerLoop.Frame(0.01f);
         Assert.Equal((92f, "6"), (scene.animal.hp, scene.hits.GetChild(0).GetChild(0).GetComponent<Text>().text));
@@ -35,8 +36,9 @@ public class GameTests
         PlayerLoop.Frame(1.5f);
         Assert.Equal(0f, PlayerValues.Money);
         PlayerLoop.Frame(4);
+        scene.animal.hp--;
         PlayerLoop.Frame(4);
-        Assert.Equal((100f, "100"), (scene.animal.hp, scene.money.text));
+        Assert.Equal((99f, "100"), (scene.animal.hp, scene.money.text));
     }
 
     [Fact]

@@ -16,7 +16,7 @@ public class ClickScript : MonoBehaviour
     private float g;
     private float b;
     public static float critchance;
-    public static float critdmg;
+    public static float critdmg=1f;
     public static float dmg=1f;
     // Start is called before the first frame update
     void Start()
@@ -126,7 +126,7 @@ public class ClickScript : MonoBehaviour
         if (hp < 1)
         {
             PlayerValues.Money = PlayerValues.Money + 100;
+            hp = 100f;
         }
-        hp = 100f;
     }
 }
