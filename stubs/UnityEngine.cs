@@ -47,7 +47,6 @@ public class GameObject : Object
     public string tag;
     public List<Component> components = new();
     public Transform transform => GetComponent<Transform>();
-    public GameObject gameObject => this;
 
     public GameObject(string name)
     {

@@ -43,7 +43,7 @@ public class ClickScript : MonoBehaviour
             hpbar.transform.localScale = new Vector3(0, 1f, 1f);
         }
         //------------------
-        hpbar.GetComponent<Image>().color = new Color((1.5f*(255f*(1f-(hp/startinghp))+30f))/255f,( 255f * ((hp + 50) / startinghp)) / 255f - 0.2f, b/255, 1);
+        hpbar.color = new Color((1.5f*(255f*(1f-(hp/startinghp))+30f))/255f,( 255f * ((hp + 50) / startinghp)) / 255f - 0.2f, b/255, 1);
  
 
 
@@ -106,7 +106,7 @@ public class ClickScript : MonoBehaviour
 
             d.transform.GetChild(0).GetComponent<Text>().text = damage.ToString();
 
-            Destroy(d.gameObject, 0.425f);
+            Destroy(d, 0.425f);
 
             if (Random.Range(1, 3) == 2)
             {
