@@ -100,9 +100,9 @@ public class ClickScript : MonoBehaviour
 
             d.transform.SetParent(GameObject.FindGameObjectWithTag("DamageDealt").transform);
 
-            Vector2 g = transform.position;
+            Vector2 position = transform.position;
 
-            d.transform.position = g + (Random.insideUnitCircle*100);
+            d.transform.position = position + (Random.insideUnitCircle*100);
 
             d.transform.GetChild(0).GetComponent<Text>().text = damage.ToString();
 
@@ -113,9 +113,9 @@ public class ClickScript : MonoBehaviour
                 d.GetComponent<Animator>().SetBool("Left", true);
             }
 
-            GameObject d2 = Instantiate(Resources.Load<GameObject>("SoundMaster"));
+            GameObject sound = Instantiate(Resources.Load<GameObject>("SoundMaster"));
 
-            Destroy(d2, 1.5f);
+            Destroy(sound, 1.5f);
         }
     }
 

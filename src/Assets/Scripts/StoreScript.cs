@@ -9,7 +9,7 @@ public class StoreScript : MonoBehaviour
     //------------------
     int dmgcount;
     int critchancecount;
-    int cirtdmgcount;
+    int critdmgcount;
     //Buys the Critdmg
     public void BuyCritDamage(Text text)
     {
