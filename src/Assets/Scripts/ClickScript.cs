@@ -126,7 +126,7 @@ public class ClickScript : MonoBehaviour
         if (hp < 1)
         {
             PlayerValues.Money = PlayerValues.Money + 100;
-            hp = 100f;
+            hp = startinghp;
         }
     }
 }
